@@ -13,7 +13,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Windows.Forms.DataVisualization.Charting;
 using Sunny.UI;
-using static ClassProject;
+using static TalsaRia.ClassProject;
 
 namespace TalsaRia
 {
@@ -88,7 +88,12 @@ namespace TalsaRia
             fm.Dock = DockStyle.Fill;
             chirldfms.Add(fm);
             //新显示的子窗体添加到子窗体list中      
+            // Mono creates no handle when a parentless child form is shown, so the form is shown
+            // on the page and taken off again; its own binding context keeps the grid bound.
+            fm.BindingContext = new BindingContext();
+            tabPage1.Controls.Add(fm);
             fm.Show();
+            tabPage1.Controls.Remove(fm);
             // Assignment, not +=, leaves only the newest child subscribed. It is then raised once
             // with true.
             DataVisible_Event = chirldfms[chirldfms.Count - 1].DataVisible;
