@@ -174,7 +174,7 @@ namespace TalsaRia
         private void CurveCom_change(Module module, Command com, bool add)
         {
             SaveData sd = new SaveData();
-            sd.type = module.Remark;
+            sd.type = module.type;
             sd.com = com;
             sd.firstsave = false;
             sd.savefilename = $"{module.Remark}@{module.addr}{com.Comremark}";
@@ -395,12 +395,13 @@ namespace TalsaRia
                         if (str.IndexOf(CurveCom[a].com.addr.Remove(0, 2)) == 6)
                         {
                             sendstr = GeneralDataRefresh(data, CurveCom[a].com, CurveCom[a].type, false);
+                            // A frame of another frame number gives "" and no point.
+                            if (sendstr == "") continue;
                             // The index a into CurveCom is also the chart index in ChartTime and
                             // ChartData, so CurveCom's order must match the chart's series order.
                             fmcurve.ChartTime[a].Add(time);
-                            // The decoded string must parse as a decimal. Any exception, including
-                            // one from an empty string, leaves through the catch and stops the
-                            // whole pass.
+                            // The decoded string must parse as a decimal. Any exception leaves
+                            // through the catch and stops the whole pass.
                             fmcurve.ChartData[a].Add(decimal.Parse(sendstr));
                         }
                     }

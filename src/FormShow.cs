@@ -98,6 +98,9 @@ namespace TalsaRia
                 CurrencyManager cm1 = (CurrencyManager)this.BindingContext[dataGridView1.DataSource];
                 cm1.SuspendBinding();
 
+                // Mono raises Load again each time the form is put back on the page, so the tree is
+                // built anew rather than given a second root.
+                treeView1.Nodes.Clear();
                 treeView1.Nodes.Add(module.Remark);
                 // 查找节点，如果没有，创建节点。
                 for (int i = 0; i < commands.Count; i++)
@@ -212,7 +215,7 @@ namespace TalsaRia
                     }
                     else//隐藏的不可见，开启且可见
                     {
-                        row.Visible = false;
+                        HideRow(row, cm1);
                     }
                 }
                 cm1.ResumeBinding();
@@ -241,12 +244,12 @@ namespace TalsaRia
                         }
                         else//隐藏的不可见，开启且可见
                         {
-                            row.Visible = false;
+                            HideRow(row, cm1);
                         }
                     }
                     else
                     {
-                        row.Visible = false;
+                        HideRow(row, cm1);
                     }
                 }
 
@@ -279,17 +282,30 @@ namespace TalsaRia
                         }
                         else//隐藏的不可见，开启且可见
                         {
-                            row.Visible = false;
+                            HideRow(row, cm1);
                         }
                     }
                     else
                     {
-                        row.Visible = false;
+                        HideRow(row, cm1);
                     }
-                    cm1.ResumeBinding();
                 }
+                cm1.ResumeBinding();
             }
 
+        }
+
+        /// <summary>
+        /// Mono refuses to hide the row at the currency manager's position even while binding is
+        /// suspended, so the position moves on to the next row before that row is hidden.
+        /// </summary>
+        private void HideRow(DataGridViewRow row, CurrencyManager cm)
+        {
+            if (cm.Position == row.Index && cm.Count > 1)
+            {
+                cm.Position = (row.Index + 1) % cm.Count;
+            }
+            row.Visible = false;
         }
         #endregion
 
@@ -442,6 +458,19 @@ namespace TalsaRia
                 // updated flags.
                 dgvBindDataSource();
                 dataGridView1.Invalidate();//刷新dgv
+            }
+        }
+        #endregion
+
+        #region dgv重新绑定
+        // Mono binds the grid anew each time the form is put back on the page, which empties the
+        // unbound visible and visibleNormal cells; they are filled again as FormShow_Load fills them.
+        private void dataGridView1_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            for (int i = 0; i < dataGridView1.Rows.Count; i++)
+            {
+                dataGridView1.Rows[i].Cells["visible"].Value = commands[i].paramLevel == 2 || commands[i].paramLevel == -1;
+                dataGridView1.Rows[i].Cells["visibleNormal"].Value = commands[i].paramLevel > 0;
             }
         }
         #endregion

@@ -68,7 +68,12 @@ namespace Tests
 
         public static void Set(object o, string name, object value) => o.GetType().GetField(name, All).SetValue(o, value);
 
-        public static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, All).Invoke(o, args);
+        public static object Call(object o, string name, params object[] args)
+        {
+            Type t = o.GetType();
+            while (t.GetMethod(name, All | BindingFlags.DeclaredOnly) == null) t = t.BaseType;
+            return t.GetMethod(name, All | BindingFlags.DeclaredOnly).Invoke(o, args);
+        }
 
         public static void Pump(int rounds = 20)
         {
@@ -105,7 +110,7 @@ namespace Tests
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (!before.Contains(f) && f.Visible && !seen.Contains(f.GetHashCode().ToString()))
+                        if (!before.Contains(f) && f.Modal && f.Visible && !seen.Contains(f.GetHashCode().ToString()))
                         {
                             seen.Add(f.GetHashCode().ToString());
                             seen.Add(answer(f));
@@ -128,16 +133,15 @@ namespace Tests
         }
 
         /// <summary>
-        /// Answers a file dialog as the user would: the dialog's start folder is returned, the
-        /// file is set as chosen and the dialog ends with OK.
+        /// Answers Mono's file dialog as the user does: the file name is typed and Open clicked.
+        /// Returns the folder the dialog started in, with '/' for '\\'.
         /// </summary>
         public static Func<Form, string> ChooseFile(string file) => f =>
         {
             FileDialog dialog = Get<FileDialog>(f, "owner");
-            string start = dialog.InitialDirectory;
-            dialog.FileName = file;
-            f.DialogResult = DialogResult.OK;
-            return start;
+            Get<ComboBox>(dialog, "fileNameComboBox").Text = file;
+            Call(dialog, "OnClickOpenSaveButton", null, EventArgs.Empty);
+            return dialog.InitialDirectory.Replace('\\', '/');
         };
 
         public static FormMain StartMain()
@@ -147,5 +151,46 @@ namespace Tests
             Pump();
             return fm;
         }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>Raw log lines and the program's parse pass, as the menu starts it.</summary>
+    public static class RawLog
+    {
+        /// <summary>One log line: the time, then the frame's bytes padded to 48, each with a space.</summary>
+        public static string Line(string time, params int[] frame)
+        {
+            int[] bytes = frame.Concat(Enumerable.Repeat(0, Math.Max(0, 48 - frame.Length))).ToArray();
+            return time + " " + string.Concat(bytes.Select(b => b.ToString("X2") + " "));
+        }
+
+        /// <summary>A frame of the Demo project's 温控 module (addr 01): 温度 = t / 100, 电流 = c / 10.</summary>
+        public static string Tmp(string time, int t, int c) => Line(time, 0xAA, 0x55, 0x01, 0x00, t & 0xFF, t >> 8, c & 0xFF, c >> 8);
+
+        /// <summary>A frame of the Demo project's 驱动 module (addr 02, PFAB) with the given frame number.</summary>
+        public static string Pfab(string time, int frame, int b4, int b5) => Line(time, 0xAA, 0x55, 0x02, frame, b4, b5);
+
+        public static string Write(WorkFolder work, params string[] lines)
+        {
+            string file = Path.Combine(work.Path, "raw.txt");
+            File.WriteAllText(file, string.Join("\r\n", lines) + "\r\n");
+            return file;
+        }
+
+        /// <summary>Chooses the log as the dialog would and runs 解析、保存并绘图 to its end.</summary>
+        public static List<string> Parse(FormMain fm, string file, string from = "00:00:00", string to = "23:59:59")
+        {
+            Ui.Set(fm, "filePathWithName", file);
+            Ui.Set(fm, "filePathWithoutName", Path.GetDirectoryName(file));
+            Ui.Get<TextBox>(fm, "textBox4").Text = from;
+            Ui.Get<TextBox>(fm, "textBox5").Text = to;
+            List<string> shown = Ui.Answering(Ui.CloseMessageBox, () => Ui.Get<ToolStripMenuItem>(fm, "保存提取数据ToolStripMenuItem").PerformClick());
+            Ui.PumpUntil(() => !Ui.Get<Thread>(fm, "SaveDataThread").IsAlive && !Ui.Get<Thread>(fm, "CurveThread").IsAlive);
+            return shown;
+        }
+
+        public static string[] Csv(WorkFolder work, string name) => File.ReadAllLines(Path.Combine(work.Path, name + ".csv"));
     }
 }
