@@ -51,6 +51,13 @@ namespace TalsaRia
         /// </summary>
         public void InitDrawer()
         {
+            // One area with a legend and the A, B and C curves, Series[0..2] of the methods below.
+            this.drawer.ChartAreas.Add(new ChartArea());
+            this.drawer.Legends.Add(new Legend());
+            foreach (string name in new[] { "A", "B", "C" })
+            {
+                this.drawer.Series.Add(new Series(name) { ChartType = SeriesChartType.Line });
+            }
         }
 
 
@@ -58,9 +65,11 @@ namespace TalsaRia
         /// 将原始数据采样并生成新的时间列表, 准备画图，可能每个CSV文件都有几百万条记录，为了显示效果启用时间轴采样控制
         /// </summary>
         /// <param name="max_amount">最大允许显示的记录数</param>
+        /// <param name="original_time_list">CSV文件的时间列</param>
         /// <returns>返回0</returns>
-        public int OriginalDataSample(int max_amount)
+        public int OriginalDataSample(int max_amount, List<string> original_time_list)
         {
+            this.original_time_list = original_time_list;
             this.new_time_list.Clear();
             if (this.original_time_list == null)
             {
@@ -77,7 +86,7 @@ namespace TalsaRia
             else
             {
                 // Ceiling division keeps the sampled count at or below max_amount, e.g. 1001
-                // records with max 100 give step 11 and 92 points. A max_amount of zero or less
+                // records with max 100 give step 11 and 91 points. A max_amount of zero or less
                 // reaches this division and throws or yields a non-positive step.
                 step = this.original_time_list.Count / max_amount;
                 if (0 < this.original_time_list.Count % max_amount)

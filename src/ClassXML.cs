@@ -778,7 +778,7 @@ namespace TalsaRia
             {
                 string index = book.GetElementsByTagName("index")[0].InnerText;
                 string name = book.GetElementsByTagName("name")[0].InnerText;
-                
+                xnListLsit.Add(book.ChildNodes);
             }
 
             return xnListLsit;
