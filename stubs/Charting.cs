@@ -117,53 +117,59 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
+    /// <summary>
+    /// A list of chart parts that tells its owner of each change, so that the chart redraws.
+    /// </summary>
     public class ChartElementCollection<T> : Collection<T>
     {
-        private readonly Chart chart;
+        private readonly Action changed;
 
-        internal ChartElementCollection(Chart chart)
+        internal ChartElementCollection(Action changed)
         {
-            this.chart = chart;
+            this.changed = changed;
         }
-
-        internal Chart Chart { get { return chart; } }
 
         protected override void InsertItem(int index, T item)
         {
             base.InsertItem(index, item);
-            chart.Changed();
+            changed();
         }
 
         protected override void RemoveItem(int index)
         {
             base.RemoveItem(index);
-            chart.Changed();
+            changed();
         }
 
         protected override void ClearItems()
         {
             base.ClearItems();
-            chart.Changed();
+            changed();
         }
     }
 
     public class ChartAreaCollection : ChartElementCollection<ChartArea>
     {
-        internal ChartAreaCollection(Chart chart) : base(chart) { }
+        internal ChartAreaCollection(Chart chart) : base(chart.Changed) { }
     }
 
     public class LegendCollection : ChartElementCollection<Legend>
     {
-        internal LegendCollection(Chart chart) : base(chart) { }
+        internal LegendCollection(Chart chart) : base(chart.Changed) { }
     }
 
     public class SeriesCollection : ChartElementCollection<Series>
     {
-        internal SeriesCollection(Chart chart) : base(chart) { }
+        private readonly Chart chart;
+
+        internal SeriesCollection(Chart chart) : base(chart.Changed)
+        {
+            this.chart = chart;
+        }
 
         protected override void InsertItem(int index, Series item)
         {
-            item.Chart = Chart;
+            item.Chart = chart;
             base.InsertItem(index, item);
         }
     }
@@ -245,13 +251,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal bool XIsDate { get; set; }
     }
 
-    public class DataPointCollection : Collection<DataPoint>
+    public class DataPointCollection : ChartElementCollection<DataPoint>
     {
-        private readonly Series series;
-
-        internal DataPointCollection(Series series)
+        internal DataPointCollection(Series series) : base(series.Changed)
         {
-            this.series = series;
         }
 
         /// <summary>
@@ -294,24 +297,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             {
                 AddXY(xs[i], ys[i]);
             }
-        }
-
-        protected override void InsertItem(int index, DataPoint item)
-        {
-            base.InsertItem(index, item);
-            series.Changed();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            series.Changed();
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            series.Changed();
         }
     }
 }
