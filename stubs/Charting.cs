@@ -14,11 +14,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum ScrollType
     {
-        SmallDecrement,
-        SmallIncrement,
-        LargeDecrement,
-        LargeIncrement,
-        First,
         Last
     }
 

@@ -102,18 +102,17 @@ namespace Tests
         /// </summary>
         public static List<string> Answering(Func<Form, string> answer, Action action)
         {
-            List<string> seen = new List<string>();
-            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            List<string> answers = new List<string>();
+            HashSet<Form> handled = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (!before.Contains(f) && f.Modal && f.Visible && !seen.Contains(f.GetHashCode().ToString()))
+                        if (f.Modal && f.Visible && handled.Add(f))
                         {
-                            seen.Add(f.GetHashCode().ToString());
-                            seen.Add(answer(f));
+                            answers.Add(answer(f));
                         }
                     }
                 };
@@ -121,7 +120,7 @@ namespace Tests
                 action();
                 Pump();
             }
-            return seen.Where((s, i) => i % 2 == 1).ToList();
+            return answers;
         }
 
         /// <summary>The text of a MessageBox, which is then closed.</summary>
