@@ -86,9 +86,11 @@ namespace TalsaRia
         {
             set
             {
-                // Setting a new file name reloads at once and appends to the existing column
-                // lists; rows from an earlier file are not cleared.
+                // Setting a new file name reloads at once; rows from an earlier file are cleared.
                 this.fileName = value;
+                this.col1.Clear();
+                this.col2.Clear();
+                this.col3.Clear();
                 this.LoadCsvFile();
             }
         }
@@ -173,8 +175,7 @@ namespace TalsaRia
                 }
                 else
                 {
-                    // When this throws, the reader is not closed and the file handle stays open
-                    // until the reader is collected.
+                    sr.Close();
                     throw new Exception("CSV文件的格式有错误");
                 }
             }

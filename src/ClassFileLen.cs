@@ -180,10 +180,9 @@ namespace TalsaRia
             CompareFileDir compareFileDir)
         {
             bool result = false;
-            // Rounding to MB before comparing means two small files, such as 100 B and 4 KB, both
-            // become 0 and compare as equal.
-            double curFileSize1 = ConvertFileSizeToM(fileInfo1.Length);
-            double curFileSize2 = ConvertFileSizeToM(fileInfo2.Length);
+            // The byte lengths are compared, so two small files of different sizes stay apart.
+            double curFileSize1 = fileInfo1.Length;
+            double curFileSize2 = fileInfo2.Length;
             switch (compareFileDir)
             {
                 case CompareFileDir.大于:

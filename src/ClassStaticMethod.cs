@@ -812,11 +812,11 @@ namespace TalsaRia
         {
             double factor;
             int value = (int)((data2 * 256 + data1)*muli);
-            // Values above 32768 are taken as negative. Example: 49152 → (49152 - 65535) / 32768 ≈
-            // -0.5.
+            // Values above 32768 are taken as negative, the inverse of signed 6 in DataSend.
+            // Example: 49152 → (49152 - 65536) / 32768 = -0.5.
             if (value > 32768)
             {
-                factor = (value - 65535) / (double)32768;
+                factor = (value - 65536) / (double)32768;
             }
             else
             {
@@ -1038,9 +1038,9 @@ namespace TalsaRia
                     }
                     else if (command.length == 3)
                     {
-                        // A 3-byte signed value is padded with a zero top byte, so it is never
-                        // negative after the int cast.
-                        str = bytetostring(0x00, data[command.strat + 2], data[command.strat + 1], data[command.strat], command.muli[1]).ToString();
+                        // A 3-byte signed value gets a top byte that extends its sign, so FF FF 9C
+                        // reads as -100.
+                        str = bytetostring((byte)(data[command.strat + 2] >= 0x80 ? 0xFF : 0x00), data[command.strat + 2], data[command.strat + 1], data[command.strat], command.muli[1]).ToString();
                     }
                     else if (command.length == 4)
                     {
@@ -1308,7 +1308,7 @@ namespace TalsaRia
                         int value;
                         // signed 6 stores the coefficient as 16-bit two's complement of data ×
                         // 32768. Example: -0.5 → -16384 + 65536 = 49152 = 0xC000, which
-                        // CompensationFactor reads back as about -0.5.
+                        // CompensationFactor reads back as -0.5.
                         if (data < 0)
                             value = System.Convert.ToInt32(data * 32768 + 65536);
                         else

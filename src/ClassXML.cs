@@ -247,8 +247,8 @@ namespace TalsaRia
         /// <returns></returns>
         public ClassProject.Project ReadProjectXML(string path)
         {
-            // The same object is returned on a missing file and on any failure, so callers cannot
-            // tell these apart. In both cases module may still be null.
+            // An empty project is returned on a missing file and on any failure, so callers cannot
+            // tell these apart. In both cases name and module are null.
             ClassProject.Project project = new ClassProject.Project();
             //如果文件不存在,直接返回空值
             try
@@ -268,8 +268,7 @@ namespace TalsaRia
 
                     //是否控制卡参数
                     nodeList = doc.SelectNodes("ProjectFlie/mainctrcard");
-                    // A missing "mainctrcard" element also ends in the catch and returns the
-                    // project with only its name set.
+                    // A missing "mainctrcard" element also ends in the catch.
                     project.mainctrcard = nodeList[0].InnerText == "1" ? true : false;
 
                     XmlNodeList nodeList1 = doc.SelectNodes("ProjectFlie/module");
@@ -279,8 +278,8 @@ namespace TalsaRia
                         {
                             ClassProject.Module module = new ClassProject.Module();
                             module.commands = new List<ClassProject.Command>();
-                            // A missing child element throws here. The catch then returns the
-                            // project holding the modules added before this one.
+                            // A missing child element throws here, and the catch returns an empty
+                            // project rather than the modules added before this one.
                             module.type = node["type"].InnerText;
                             module.vision = node["model"].InnerText;
                             module.Remark = node["remark"].InnerText;
@@ -380,7 +379,7 @@ namespace TalsaRia
             }
             catch
             {
-                return project;
+                return new ClassProject.Project();
             }
         }
         /// <summary>
@@ -599,7 +598,7 @@ namespace TalsaRia
         /// </summary>
         /// <param name="Path"></param>
         /// <param name="autoSends"></param>
-        public static void WriteAutoSendXML(string Path, List<ClassProject.AutoSend> autoSends)
+        public static bool WriteAutoSendXML(string Path, List<ClassProject.AutoSend> autoSends)
         {
             try
             {
@@ -636,11 +635,13 @@ namespace TalsaRia
                     name.AppendChild(autosend);
                     root.AppendChild(name);
                 }
-                // Errors, including a failed save, are swallowed, and the caller gets no signal.
+                // Errors, including a failed save, give false.
                 doc.Save(Path);
+                return true;
             }
             catch
             {
+                return false;
             }
         }
 
@@ -772,7 +773,7 @@ namespace TalsaRia
         {
             List<XmlNodeList> xnListLsit = new List<XmlNodeList>();
             var doc = new XmlDocument();
-            doc.LoadXml(path);
+            doc.Load(path);
             var nodes = doc.SelectNodes($"{root}");
             foreach(XmlElement book in nodes)
             {

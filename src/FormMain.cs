@@ -289,10 +289,11 @@ namespace TalsaRia
 
         private void SaveDataEvent()
         {
+            StreamReader sr = null;
             try
             {
                 //解析测试项
-                StreamReader sr = new StreamReader(filePathWithName);
+                sr = new StreamReader(filePathWithName);
                 string str = "";
                 byte[] data = new byte[50];
                 
@@ -334,6 +335,8 @@ namespace TalsaRia
                         if (str.IndexOf(SaveDataCom[a].com.addr.Remove(0,2)) == 6)
                         {
                             sendstr = GeneralDataRefresh(data, SaveDataCom[a].com, SaveDataCom[a].type, true);
+                            // A frame of another frame number gives "" and no row.
+                            if (sendstr == "") continue;
                             string str1 = CreateUserDataCSV(SaveDataCom[a].savefilename, sendstr, time, SaveDataCom[a].firstsave);
                             // After the first write, the file name chosen by CreateUserDataCSV is
                             // kept and firstsave is cleared, so later rows append to the same
@@ -353,6 +356,7 @@ namespace TalsaRia
             }
             catch (Exception ex)
             {
+                sr?.Close();
                 string mess = ex.Message.ToString();
                 CreateLogTxt($"提示：{mess}", "order");
             }
@@ -361,10 +365,11 @@ namespace TalsaRia
 
         private void CurveEvent()
         {
+            StreamReader sr = null;
             try
             {
                 //解析测试项
-                StreamReader sr = new StreamReader(filePathWithName);
+                sr = new StreamReader(filePathWithName);
                 string str = "";
                 byte[] data = new byte[50];
 
@@ -406,12 +411,14 @@ namespace TalsaRia
                         }
                     }
                 }
+                sr.Close();
                 // The chart is redrawn once, on the UI thread, after all frames have been read.
                 fmcurve.BeginInvoke(fmcurve.chartDataUI1);
                 CreateLogTxt($"操作：数据解析并绘制完成", "order");
             }
             catch (Exception ex)
             {
+                sr?.Close();
                 string mess = ex.Message.ToString();
                 CreateLogTxt($"提示：{mess}", "order");
             }

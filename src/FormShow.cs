@@ -580,7 +580,7 @@ namespace TalsaRia
                     {
                         // A row is shown when it matches the selected node's page or folder, or
                         // when no node has been selected, and its level is above 0.
-                        if ((node == moduleCommands[i].pageName || node == moduleCommands[i].folderName || node == "") && moduleCommands[i].paramLevel > 0)//level 不为0
+                        if ((node == commands[i].pageName || node == commands[i].folderName || node == "") && commands[i].paramLevel > 0)//level 不为0
                         {
 
                             dataGridView1.Rows[i].Visible = true;
@@ -593,7 +593,7 @@ namespace TalsaRia
                 {
                     for (int i = 0; i < dataGridView1.Rows.Count; i++)
                     {
-                        if ((node == moduleCommands[i].pageName || node == moduleCommands[i].folderName || node == "") && moduleCommands[i].paramLevel > 0)//level 不为0
+                        if ((node == commands[i].pageName || node == commands[i].folderName || node == "") && commands[i].paramLevel > 0)//level 不为0
                         {
 
 

@@ -17,9 +17,9 @@ namespace Tests
             Assert.Equal(new[] { "a", "1" }, csv.Col1);
             Assert.Equal(new[] { "b", "2" }, csv.Col2);
             Assert.Equal(new[] { "c", "3" }, csv.Col3);
-            // A new file name loads at once and appends to the columns.
+            // A new file name loads at once and replaces the columns.
             csv.FileName = path;
-            Assert.Equal(new[] { "a", "1", "a", "1" }, csv.Col1);
+            Assert.Equal(new[] { "a", "1" }, csv.Col1);
             File.Delete(path);
         }
 

@@ -40,8 +40,8 @@ namespace Tests
             Assert.False(ClassFileLen.CompareFileSize(big, 1.4, CompareFileDir.小于等于));
             Assert.True(ClassFileLen.CompareTwoFileSize(big, small, CompareFileDir.大于));
             Assert.False(ClassFileLen.CompareTwoFileSize(big, small, CompareFileDir.小于));
-            Assert.True(ClassFileLen.CompareTwoFileSize(small, kilo, CompareFileDir.等于));
-            Assert.True(ClassFileLen.CompareTwoFileSize(small, kilo, CompareFileDir.大于等于));
+            Assert.False(ClassFileLen.CompareTwoFileSize(small, kilo, CompareFileDir.等于));
+            Assert.True(ClassFileLen.CompareTwoFileSize(small, kilo, CompareFileDir.小于等于));
             Assert.False(ClassFileLen.CompareTwoFileSize(big, small, CompareFileDir.小于等于));
             foreach (FileInfo f in new[] { big, small, kilo }) f.Delete();
         }

@@ -98,7 +98,7 @@ namespace Tests
         [InlineData("GetAddr", 0, 1, 1, "x", "TMP", true, new[] { 0x1A }, "0x1A")]
         [InlineData("GetNum", 1, 1, 1, "x", "TMP", true, new[] { 0xF6 }, "-10")]
         [InlineData("GetNum", 1, 2, 100, "x", "TMP", true, new[] { 0x38, 0xFF }, "-2")]
-        [InlineData("GetNum", 1, 3, 10, "x", "TMP", true, new[] { 0, 0, 0x80 }, "838860.8")]
+        [InlineData("GetNum", 1, 3, 10, "x", "TMP", true, new[] { 0, 0, 0x80 }, "-838860.8")]
         [InlineData("GetNum", 1, 4, 10000, "x", "TMP", true, new[] { 0x9C, 0xFF, 0xFF, 0xFF }, "-0.0100")]
         [InlineData("GetNum", 1, 5, 1, "x", "TMP", true, new[] { 1 }, "")]
         [InlineData("SetNum", 0, 1, 10, "通信地址", "TMP", true, new[] { 0x1A }, "0x1A")]

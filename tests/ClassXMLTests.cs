@@ -65,7 +65,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ProjectErrorsGiveFalseOrWhatWasRead()
+        public void ProjectErrorsGiveFalseOrAnEmptyProject()
         {
             Project bad = new Project { name = "P", module = new List<Module> { new Module { type = "T", vision = "M", Remark = "R", addr = "0x01", LDindex = "0",
                 commands = new List<Command> { Com("1", "GetNum", "x", null, null, null) } } } };
@@ -73,7 +73,7 @@ namespace Tests
             Assert.False(System.IO.File.Exists(File("bad.xml")));
             Assert.Null(xml.ReadProjectXML(File("none.xml")).module);
             Project partial = xml.ReadProjectXML(File("partial.xml", "<ProjectFlie><name>Q</name></ProjectFlie>"));
-            Assert.Equal(("Q", null), (partial.name, partial.module));
+            Assert.Equal((null, null), (partial.name, partial.module));
         }
 
         [Fact]
@@ -145,7 +145,7 @@ namespace Tests
             Assert.Empty(xml.ReadXMLValue(path, "c"));
             Assert.Equal(new[] { 2, 1, 1 }, xml.ReadXMLValueList(path).Select(l => l.Count));
             Assert.Empty(xml.ReadXMLValueList(File("none.xml")));
-            List<XmlNodeList> books = xml.ReadXMLValue1("<r><book><index>1</index><name>A</name></book><book><index>2</index><name>B</name></book></r>", "//book");
+            List<XmlNodeList> books = xml.ReadXMLValue1(File("b.xml", "<r><book><index>1</index><name>A</name></book><book><index>2</index><name>B</name></book></r>"), "//book");
             Assert.Equal(new[] { "A", "B" }, books.Select(l => l[1].InnerText));
         }
 

@@ -199,7 +199,7 @@ namespace Tests
                     RawLog.Tmp("12:00:01.000", 2510, 101));
                 Assert.Empty(RawLog.Parse(fm, log));
                 Assert.Equal(new[] { "Time,温控@0x01温度", "12:00:00.0000,25", "12:00:01.0000,25.1" }, RawLog.Csv(work, "温控@0x01温度"));
-                Assert.Equal(new[] { "Time,驱动@0x02模式", "12:00:00.5000,", "12:00:00.6000,外触发" }, RawLog.Csv(work, "驱动@0x02模式"));
+                Assert.Equal(new[] { "Time,驱动@0x02模式", "12:00:00.6000,外触发" }, RawLog.Csv(work, "驱动@0x02模式"));
                 Series[] series = fm.fmcurve.chart1.Series.ToArray();
                 Assert.Equal(new[] { 25.0, 25.1 }, series[0].Points.Select(p => p.YValue));
                 // The PFAB curve takes only the frames of its own frame number.
