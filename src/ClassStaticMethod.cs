@@ -89,7 +89,7 @@ namespace TalsaRia
             MasterData1.STATUS_PWR_CTRL1 = ((data[45] & 0x08) == 0x08) ? "已打开" : "已关闭";
             MasterData1.STATUS_PWR_CTRL2 = ((data[45] & 0x10) == 0x10) ? "已打开" : "已关闭";
             // ERR is true for any nonzero fault byte, including bits that have no named flag.
-            MasterData1.ERR = (data[46] == 0x00) ? false : true;
+            MasterData1.ERR = data[46] != 0x00;
             MasterData1.ERR_DRIVER_NUM = ((data[46] & 0x01) == 0x01);
             MasterData1.ERR_TEMP_NUM = ((data[46] & 0x02) == 0x02);
             MasterData1.ERR_TEMP_OVER = ((data[46] & 0x04) == 0x04);
@@ -179,7 +179,7 @@ namespace TalsaRia
             }
             // Only bits 5–7 of byte 46 are decoded here. ERR can therefore be true with no named
             // flag set.
-            MasterData2.ERR = (data[46] == 0x00) ? false : true;
+            MasterData2.ERR = data[46] != 0x00;
             MasterData2.ERR_SUB_UART = ((data[46] & 0x20) == 0x20);
             MasterData2.ERR_PD_DETECT = ((data[46] & 0x40) == 0x40);
             MasterData2.ERR_SLAVER_BOARD = ((data[46] & 0x80) == 0x80);
@@ -270,7 +270,7 @@ namespace TalsaRia
             TmpData.TEC_MAX_OUTCURRENT = data[40].ToString();
             // ERR includes byte 44, which holds the TEC overvoltage and overcurrent bits, as well
             // as byte 46.
-            TmpData.ERR = (data[46] == 0x00 && data[44] == 0x00) ? false : true;
+            TmpData.ERR = data[46] != 0x00 || data[44] != 0x00;
             TmpData.ERR_TECPOWER_VOL_OVER = ((data[44] & 0x01) == 0x01);
             TmpData.ERR_TEC_VOL_OVER = ((data[44] & 0x02) == 0x02);
             TmpData.ERR_TEC_CUR_OVER = ((data[44] & 0x04) == 0x04);
@@ -362,7 +362,7 @@ namespace TalsaRia
             DriverData.STATUS_LD_WORK = ((data[45] & 0x02) == 0x02);
             DriverData.STATUS_LD_TRI_MODE = ((data[45] & 0x04) == 0x04);
             // Bit 4 of byte 46 has no named flag, but it still sets ERR.
-            DriverData.ERR = (data[46] == 0x00) ? false : true;
+            DriverData.ERR = data[46] != 0x00;
             DriverData.ERR_CUR_OVER = ((data[46] & 0x01) == 0x01);
             DriverData.ERR_VOL_OVER = ((data[46] & 0x02) == 0x02);
             DriverData.ERR_CUR_LOWER = ((data[46] & 0x04) == 0x04);
@@ -458,7 +458,7 @@ namespace TalsaRia
             GXDriverData.STATUS_PD1_OPEN = ((data[45] & 0x08) == 0x08);
             GXDriverData.STATUS_PD2_OPEN = ((data[45] & 0x10) == 0x10);
             GXDriverData.STATUS_WORK_MODE = ((data[45] & 0x20) == 0x20);
-            GXDriverData.ERR = (data[46] == 0x00) ? false : true;
+            GXDriverData.ERR = data[46] != 0x00;
             GXDriverData.ERR_CUR_OVER = ((data[46] & 0x01) == 0x01);
             GXDriverData.ERR_VOL_OVER = ((data[46] & 0x02) == 0x02);
             // Bit 2 of byte 46 has no named flag here, but it still sets ERR.
@@ -531,7 +531,7 @@ namespace TalsaRia
             DPSeedData.STATUS_ENABLE_LD = ((data[45] & 0x01) == 0x01);
             DPSeedData.STATUS_LD_WORK = ((data[45] & 0x02) == 0x02);
             DPSeedData.STATUS_LD_SOFTSTART = ((data[45] & 0x04) == 0x04);
-            DPSeedData.ERR = (data[46] == 0x00) ? false : true;
+            DPSeedData.ERR = data[46] != 0x00;
             DPSeedData.ERR_CUR_OVER = ((data[46] & 0x01) == 0x01);
             DPSeedData.ERR_TEMP = ((data[46] & 0x02) == 0x02);
             DPSeedData.ERR_PD = ((data[46] & 0x04) == 0x04);
@@ -695,7 +695,7 @@ namespace TalsaRia
             StateData.RH2_CHK = (data[44] == 0x01) ? "开启" : "关闭";
             // Fault bits are split across two bytes: byte 45 holds temperatures 1–4, and byte 46
             // holds humidity and temperature 5. Either byte being nonzero sets ERR.
-            StateData.ERR = (data[46] == 0x00 && data[45] == 0x00) ? false : true;
+            StateData.ERR = data[46] != 0x00 || data[45] != 0x00;
             StateData.ERR_RH1_OVER = ((data[46] & 0x01) == 0x01);
             StateData.ERR_RH1_LOWER = ((data[46] & 0x02) == 0x02);
             StateData.ERR_TMP_OVER5 = ((data[46] & 0x10) == 0x10);
@@ -787,7 +787,6 @@ namespace TalsaRia
             if (trig != 0)
             {
                 value = 1000000000 / (double)trig;
-                trig = (UInt32)Math.Round((decimal)value, 0, MidpointRounding.AwayFromZero);
             }
             return value;
         }
@@ -849,9 +848,9 @@ namespace TalsaRia
             // Builds the 32-bit value from big-endian hex text; i32 is the most significant byte.
             // The cast to int makes values with the top bit set negative. Example: FF FF FF 9C
             // with muli 10000 → -100 / 10000 = -0.01.
-            UInt32 date= Convert.ToUInt32(i32.ToString("X2")+ i24.ToString("X2") + i16.ToString("X2") + i8.ToString("X2"), 16);
-            int hexToInt = (int)date;
-            double res = (double)hexToInt/muli;
+            UInt32 raw= Convert.ToUInt32(i32.ToString("X2")+ i24.ToString("X2") + i16.ToString("X2") + i8.ToString("X2"), 16);
+            int hexToInt = (int)raw;
+            double res = hexToInt/muli;
             return res;
         }
         /// <summary>
@@ -865,8 +864,8 @@ namespace TalsaRia
         {
             // Same approach for 16 bits: i16 is the high byte and the value is read as signed.
             // Example: FF 38 with muli 100 → -200 / 100 → "-2".
-            UInt16 date = Convert.ToUInt16(i16.ToString("X2")  + i8.ToString("X2"), 16);
-            Int16 hexToInt= (Int16)date;
+            UInt16 raw = Convert.ToUInt16(i16.ToString("X2")  + i8.ToString("X2"), 16);
+            Int16 hexToInt= (Int16)raw;
             return(hexToInt/ muli).ToString();
         }
         /// <summary>
@@ -909,29 +908,29 @@ namespace TalsaRia
         /// <returns></returns>
         public static string worktimeCon(byte b32,byte b24, byte b16, byte b8)
         {
-            // F is a count of seconds, little-endian with b8 the least significant.
-            UInt64 F = (UInt64)(b32*16777216 + b24*65536 + b16*256 + b8);
+            // A count of seconds, little-endian with b8 the least significant.
+            UInt64 totalSeconds = (UInt64)(b32*16777216 + b24*65536 + b16*256 + b8);
 
             //计算天数
-            int days = (int)(F / (60 * 60 * 24));
+            int days = (int)(totalSeconds / (60 * 60 * 24));
             //计算小时
-            int hours = (int)((F / (60 * 60)) % 24);
+            int hours = (int)((totalSeconds / (60 * 60)) % 24);
             //计算分钟
-            int minutes = (int)(((F % (60 * 60))) / 60);
+            int minutes = (int)(((totalSeconds % (60 * 60))) / 60);
             //计算秒数
-            int seconds = (int)((F % (60 * 60)) % 60);
+            int seconds = (int)((totalSeconds % (60 * 60)) % 60);
             string str;
             // Leading zero units are dropped. Example: 59 → "59s", 3661 → "1h1m1s", 90061 →
             // "1d1h1m1s"; inner zero units still print, as in 3600 → "1h0m0s".
-            if (F < 60)
+            if (totalSeconds < 60)
             {
                 str = string.Format("{0}s", seconds);
             }
-            else if (F < 60 * 60)
+            else if (totalSeconds < 60 * 60)
             {
                 str = string.Format("{0}m{1}s", minutes, seconds);
             }
-            else if (F < 60 * 60 * 24)
+            else if (totalSeconds < 60 * 60 * 24)
             {
                 str = string.Format("{0}h{1}m{2}s", hours, minutes, seconds);
             }
@@ -952,7 +951,7 @@ namespace TalsaRia
             // length past the buffer end makes GetString throw.
             string str = "";
             int index = data[8];
-            str = ClassStaticMethod.ACS2string(data.ToArray(), 9, index);
+            str = ClassStaticMethod.ACS2string(data, 9, index);
             return str;
         }
         /// <summary>
@@ -969,16 +968,14 @@ namespace TalsaRia
             // the frame, Skip/Take returns fewer bytes, so the CRC almost surely fails; SNstr
             // would instead throw from GetString.
             int index = data[8];
-            byte[] xy = new byte[2];
             // The CRC covers only the serial-number bytes, not the frame header or length byte.
             byte[] cc = data.Skip(9).Take(index).ToArray();
-            xy = ClassStaticMethod.GetModbusCrc16(cc);
+            byte[] xy = ClassStaticMethod.GetModbusCrc16(cc);
             // The CRC is stored at fixed offsets 45 and 46 whatever the text length, low byte
             // first.
             if (data[45] == xy[0] && data[46] == xy[1])
             {
-                string str1 = ClassStaticMethod.ACS2string(data.ToArray(), 9, index);
-                str = string.Join<char>("", str1.ToArray());
+                str = ClassStaticMethod.ACS2string(data, 9, index);
             }
             return str;
         }
@@ -1281,11 +1278,7 @@ namespace TalsaRia
                     order = string.Format("55 AA {0} {1} 00 00 00 00 " , com.addr, ctl.ToString("x2"));
                     return true;
                 }
-              
-                value3 = 0x00;
-                value2 = 0x00;
-                value1 = 0x00;
-                value0 = 0x00;
+
                 if (com.length == 1) //1个字节
                 {
                     // The (int) cast truncates toward zero after scaling, and only the low byte is
@@ -1340,11 +1333,11 @@ namespace TalsaRia
                         // Non-negative values fill all four bytes.
                         if (data < 0)
                         {
-                            double value4;
-                            value4 = 300-data;
-                            value0 = (int)(value4 * com.muli[0]) & 0xFF;
-                            value1 = ((int)(value4 * com.muli[0]) >> 8) & 0xFF;
-                            value2 = ((int)(value4 * com.muli[0]) >> 16) & 0xFF;
+                            double encoded;
+                            encoded = 300-data;
+                            value0 = (int)(encoded * com.muli[0]) & 0xFF;
+                            value1 = ((int)(encoded * com.muli[0]) >> 8) & 0xFF;
+                            value2 = ((int)(encoded * com.muli[0]) >> 16) & 0xFF;
                         }
                         else
                         {
@@ -1359,12 +1352,12 @@ namespace TalsaRia
                         // signed 3 sends a frequency as a period: 1e9 / data ns, then divided by
                         // muli. Example: 10000 Hz with muli 10 → 100000 / 10 = 10000 raw. data 0
                         // gives infinity, so Convert.ToUInt32 throws and the method returns false.
-                        double _value = 1000000000 /(double)data;
-                        UInt32 value5 = Convert.ToUInt32(_value / com.muli[0]);
-                        value0 = (int)value5 & 0xFF;
-                        value1 = ((int)value5 >> 8) & 0xFF;
-                        value2 = ((int)value5 >> 16) & 0xFF;
-                        value3 = ((int)value5 >> 24) & 0xFF;
+                        double period = 1000000000 /(double)data;
+                        UInt32 periodCount = Convert.ToUInt32(period / com.muli[0]);
+                        value0 = (int)periodCount & 0xFF;
+                        value1 = ((int)periodCount >> 8) & 0xFF;
+                        value2 = ((int)periodCount >> 16) & 0xFF;
+                        value3 = ((int)periodCount >> 24) & 0xFF;
 
                     }
                     else
@@ -1402,42 +1395,41 @@ namespace TalsaRia
             }
         }
         #endregion
-        #region CRC_ODBUSCRC 、添加CRC和结尾符
+        #region CRC_MODBUSCRC 、添加CRC和结尾符
         /// <summary>
-        /// Computes CRC-16/MODBUS (initial value 0xFFFF, reflected polynomial 0xA001). Despite
-        /// their names, CRCModbusLo holds the upper byte of the 16-bit register and CRCModbusHi
-        /// holds the lower byte. So the result is {low, high}, the order Modbus puts on the wire.
+        /// Computes CRC-16/MODBUS (initial value 0xFFFF, reflected polynomial 0xA001). The
+        /// result is {low, high}, the order Modbus puts on the wire.
         /// An empty array returns {0xFF, 0xFF}.
         /// </summary>
         public static byte[] GetModbusCrc16(byte[] bytes)
         {
-            byte CRCModbusLo = 0xFF;
             byte CRCModbusHi = 0xFF;
+            byte CRCModbusLo = 0xFF;
             int P = 0xA001;
 
             int i = 0;
             int iMax = bytes.Length;
             while (i < iMax)
             {
-                // Input bytes are XORed into the register's lower byte, which is CRCModbusHi here.
-                CRCModbusHi ^= bytes[i];
+                // Input bytes are XORed into the register's lower byte.
+                CRCModbusLo ^= bytes[i];
                 int j = 0;
                 while (j < 8)
                 {
-                    byte Lo = CRCModbusLo;
                     byte Hi = CRCModbusHi;
-                    CRCModbusLo >>= 1;
+                    byte Lo = CRCModbusLo;
                     CRCModbusHi >>= 1;
-                    // Shifts the 16-bit register right by one: the bit leaving the upper byte (Lo)
-                    // becomes the top bit of the lower byte (Hi).
-                    if ((Lo & 1) == 1)
-                        CRCModbusHi |= 0x80;
+                    CRCModbusLo >>= 1;
+                    // Shifts the 16-bit register right by one: the bit leaving the upper byte (Hi)
+                    // becomes the top bit of the lower byte (Lo).
+                    if ((Hi & 1) == 1)
+                        CRCModbusLo |= 0x80;
                     // Tests the bit shifted out of the whole register. When it was 1, XOR with
                     // 0xA001: 0xA0 into the upper byte and 0x01 into the lower byte.
-                    if ((Hi & 1) == 1)
+                    if ((Lo & 1) == 1)
                     {
-                        CRCModbusLo ^= (byte)(P >> 8);
-                        CRCModbusHi ^= (byte)P;
+                        CRCModbusHi ^= (byte)(P >> 8);
+                        CRCModbusLo ^= (byte)P;
                     }
                     j++;
                 }
@@ -1447,8 +1439,8 @@ namespace TalsaRia
             byte[] array = new byte[2];
             // array[0] is the register's low byte and array[1] its high byte. CRC_SNstr compares
             // them in that order against data[45] and data[46].
-            array[0] = CRCModbusHi;
-            array[1] = CRCModbusLo;
+            array[0] = CRCModbusLo;
+            array[1] = CRCModbusHi;
             return array;
         }
         /// <summary>
