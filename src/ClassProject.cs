@@ -26,7 +26,7 @@ namespace TalsaRia
 
         public struct Module
         {
-            public string vision { get; set; }
+            public string model { get; set; }
             public string type;
             public string Remark { get; set; }
             public string addr { get; set; }

@@ -1,4 +1,3 @@
-using TalsaRia;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -49,7 +48,7 @@ namespace TalsaRia
                 root.AppendChild(name);
                 // Booleans are stored as "1"/"0". The reader compares with "1", so any other text
                 // loads as false.
-                name.InnerText = project.mainctrcard == true ? "1" : "0";
+                name.InnerText = project.mainctrcard ? "1" : "0";
 
                 // Each module becomes one "module" element under the root. The reader finds
                 // children by name, so their order inside a module does not matter.
@@ -62,7 +61,7 @@ namespace TalsaRia
 
                     module = doc.CreateElement("model");
                     name.AppendChild(module);
-                    module.InnerText = project.module[i].vision.ToString();
+                    module.InnerText = project.module[i].model.ToString();
 
                     module = doc.CreateElement("remark");
                     name.AppendChild(module);
@@ -75,7 +74,7 @@ namespace TalsaRia
 
                     module = doc.CreateElement("LDmodule");
                     name.AppendChild(module);
-                    module.InnerText = project.module[i].LDmodule == true ? "1" : "0";
+                    module.InnerText = project.module[i].LDmodule ? "1" : "0";
 
 
                     module = doc.CreateElement("LDindex");
@@ -84,7 +83,7 @@ namespace TalsaRia
 
                     module = doc.CreateElement("LDcondition");
                     name.AppendChild(module);
-                    module.InnerText =project.module[i].LDcondition==true?"1":"0";
+                    module.InnerText =project.module[i].LDcondition?"1":"0";
 
 
                     module = doc.CreateElement("LDtimetap");
@@ -93,7 +92,7 @@ namespace TalsaRia
 
                     module = doc.CreateElement("connecterr");
                     name.AppendChild(module);
-                    module.InnerText = project.module[i].connecterr == true ? "1" : "0";
+                    module.InnerText = project.module[i].connecterr ? "1" : "0";
 
 
                     // Each command becomes its own repeated "commands" element inside the module
@@ -129,7 +128,7 @@ namespace TalsaRia
                         // The code bytes are joined with commas, e.g. ["01","03","00"] gives
                         // "01,03,00". The reader splits on commas and drops empty entries, so an
                         // empty list comes back as an empty list.
-                        Child.InnerText =Child.InnerText = string.Join(",", project.module[i].commands[k].code.ToArray());
+                        Child.InnerText = string.Join(",", project.module[i].commands[k].code.ToArray());
 
                         //字段长度
                         Child = doc.CreateElement("length");
@@ -209,12 +208,12 @@ namespace TalsaRia
                         //曲线信息
                         Child = doc.CreateElement("curve");
                         module.AppendChild(Child);
-                        Child.InnerText = project.module[i].commands[k].curve == true ? "1" : "0";
+                        Child.InnerText = project.module[i].commands[k].curve ? "1" : "0";
 
                         //波形记录
                         Child = doc.CreateElement("savedata");
                         module.AppendChild(Child);
-                        Child.InnerText = project.module[i].commands[k].savedata == true ? "1" : "0";
+                        Child.InnerText = project.module[i].commands[k].savedata ? "1" : "0";
 
                         Child = doc.CreateElement("help");
                         module.AppendChild(Child);
@@ -269,7 +268,7 @@ namespace TalsaRia
                     //是否控制卡参数
                     nodeList = doc.SelectNodes("ProjectFlie/mainctrcard");
                     // A missing "mainctrcard" element also ends in the catch.
-                    project.mainctrcard = nodeList[0].InnerText == "1" ? true : false;
+                    project.mainctrcard = nodeList[0].InnerText == "1";
 
                     XmlNodeList nodeList1 = doc.SelectNodes("ProjectFlie/module");
                     project.module = new List<ClassProject.Module>();
@@ -281,14 +280,14 @@ namespace TalsaRia
                             // A missing child element throws here, and the catch returns an empty
                             // project rather than the modules added before this one.
                             module.type = node["type"].InnerText;
-                            module.vision = node["model"].InnerText;
+                            module.model = node["model"].InnerText;
                             module.Remark = node["remark"].InnerText;
                             module.addr = node["addr"].InnerText;
-                            module.LDmodule = (node["LDmodule"].InnerText == "1" ? true : false);
+                            module.LDmodule = (node["LDmodule"].InnerText == "1");
                             module.LDindex = node["LDindex"].InnerText;
-                            module.LDcondition = (node["LDcondition"].InnerText == "1" ? true : false);
+                            module.LDcondition = (node["LDcondition"].InnerText == "1");
                             module.LDtimetap = int.Parse(node["LDtimetap"].InnerText);
-                            module.connecterr = (node["connecterr"].InnerText == "1" ? true : false);
+                            module.connecterr = (node["connecterr"].InnerText == "1");
                             // Connection, run and error states are not stored in the file, so
                             // every load starts them as false.
                             module.connectstate = false;
@@ -298,8 +297,8 @@ namespace TalsaRia
                             foreach (XmlNode subNode in nodes)
                             {
 
-                                XmlNodeList childnodeLsit = subNode.ChildNodes;
-                                if (childnodeLsit != null)
+                                XmlNodeList childNodeList = subNode.ChildNodes;
+                                if (childNodeList != null)
                                 {
                                     ClassProject.Command command = new ClassProject.Command();
                                     // The index is padded to three digits, e.g. "7" becomes "007".
@@ -311,13 +310,11 @@ namespace TalsaRia
                                     command.Moduleremark = module.Remark;
                                     command.Comremark = subNode["Comremark"].InnerText;
                                     command.name = subNode["name"].InnerText;
-                                    command.code = new List<string>();
                                     //将字符串转List<string>后缀
                                     command.code = subNode["code"].InnerText.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).ToList();
                                     command.length = int.Parse(subNode["length"].InnerText);
                                     command.strat = int.Parse(subNode["strat"].InnerText);
                                     command.signed = int.Parse(subNode["signed"].InnerText);
-                                    command.muli = new List<double>();
                                     //将字符串转List<double>，后缀处理
                                     command.muli = subNode["muli"].InnerText.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).ToList().ConvertAll(s => Convert.ToDouble(s));
                                     
@@ -341,12 +338,10 @@ namespace TalsaRia
                                     // SetOptions; for every other type Option stays null.
                                     if (command.paramType == "SetOption" || command.paramType == "GetOption" || command.paramType == "GetOptions" || command.paramType =="SetCode" || command.paramType == "GetCode")//有参数选项
                                     {
-                                        command.Option = new List<string>();
                                         command.Option = subNode["Option"].InnerText.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).ToList();
                                     }
                                     else if (command.paramType == "SetOptions")
                                     {
-                                        command.Option = new List<string>();
                                         command.Option = subNode["Option"].InnerText.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).ToList();
                                     }
                                     else
@@ -355,9 +350,9 @@ namespace TalsaRia
                                     }
                                     command.bit = int.Parse(subNode["bit"].InnerText);
                                     //曲线信息
-                                    command.curve = subNode["curve"].InnerText == "1" ? true : false;
+                                    command.curve = subNode["curve"].InnerText == "1";
                                     //波形记录
-                                    command.savedata = subNode["savedata"].InnerText == "1" ? true : false;
+                                    command.savedata = subNode["savedata"].InnerText == "1";
                                     // Save time is not stored and always starts at 0 on load.
                                     command.savetime = 0;
                                     command.paramLevel = int.Parse(subNode["paramLevel"].InnerText);
@@ -392,9 +387,9 @@ namespace TalsaRia
         {
             List<ClassProject.Command> commands = new List<ClassProject.Command>();
             ClassProject.Command command = new ClassProject.Command();
-            // The module definition file is named after the module's vision, e.g. folder "Mods"
-            // and vision "A1" give "Mods\A1.xml".
-            modulePath = modulePath + "\\" + module.vision + ".xml";
+            // The module definition file is named after the module's model, e.g. folder "Mods"
+            // and model "A1" give "Mods\A1.xml".
+            modulePath = modulePath + "\\" + module.model + ".xml";
             List<System.Xml.XmlNodeList> nodelist = ReadXMLValueList(modulePath);
             // Only the children of the root's first child element are read as command definitions.
             if (nodelist.Count == 0) return commands;
@@ -404,7 +399,7 @@ namespace TalsaRia
                 commands.Clear();
                 for (int i = 0; i < nodelist[0].Count; i++)
                 {
-                    XmlElement book = (System.Xml.XmlElement)nodelist[0][i];
+                    XmlElement element = (System.Xml.XmlElement)nodelist[0][i];
                     // Here the index comes from position in the file, e.g. the fifth entry gets
                     // "004".
                     command.index = i.ToString().PadLeft(3, '0');
@@ -418,7 +413,7 @@ namespace TalsaRia
                     {
                         
                         case "MCB":
-                            command.addr = book.GetElementsByTagName("addr")[0].InnerText;//获取模组的站号
+                            command.addr = element.GetElementsByTagName("addr")[0].InnerText;//获取模组的站号
                             break;
                         default:
                             break;
@@ -431,26 +426,24 @@ namespace TalsaRia
                         case "PFAB":
                         case "ASG":
                         case "Ramp-Fire":
-                            command.frameNum = int.Parse(book.GetElementsByTagName("frameNum")[0].InnerText);
+                            command.frameNum = int.Parse(element.GetElementsByTagName("frameNum")[0].InnerText);
                             break;
                         default:
                             break;
                     }
                     command.Moduleremark = module.Remark;
-                    command.name = book.GetElementsByTagName("name")[0].InnerText;
+                    command.name = element.GetElementsByTagName("name")[0].InnerText;
                     // Module files have no separate label, so the label starts equal to the name.
-                    command.Comremark = book.GetElementsByTagName("name")[0].InnerText;
-                    command.code = new List<string>();
+                    command.Comremark = element.GetElementsByTagName("name")[0].InnerText;
                     //将字符串转List<string>，后缀处理
-                    command.code = book.GetElementsByTagName("code")[0].InnerText.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                    command.code = element.GetElementsByTagName("code")[0].InnerText.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).ToList();
 
-                    command.length = int.Parse(book.GetElementsByTagName("length")[0].InnerText);
-                    command.strat = int.Parse(book.GetElementsByTagName("strat")[0].InnerText);
+                    command.length = int.Parse(element.GetElementsByTagName("length")[0].InnerText);
+                    command.strat = int.Parse(element.GetElementsByTagName("strat")[0].InnerText);
 
-                    command.signed = int.Parse(book.GetElementsByTagName("signed")[0].InnerText);
-                    command.muli = new List<double>();
+                    command.signed = int.Parse(element.GetElementsByTagName("signed")[0].InnerText);
                     //将字符串转List<double>，后缀处理
-                    command.muli = book.GetElementsByTagName("muli")[0].InnerText.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).ToList().ConvertAll(s => Convert.ToDouble(s));
+                    command.muli = element.GetElementsByTagName("muli")[0].InnerText.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).ToList().ConvertAll(s => Convert.ToDouble(s));
                     // A single multiplier is duplicated so the list holds two entries, e.g. "0.1"
                     // gives [0.1, 0.1]. An empty text gives an empty list.
                     if (command.muli.Count == 1)
@@ -459,23 +452,21 @@ namespace TalsaRia
                     }
                     // Definitions carry no stored value, so value starts empty.
                     command.value = "";
-                    command.high = book.GetElementsByTagName("high")[0].InnerText;
-                    command.low = book.GetElementsByTagName("low")[0].InnerText;
-                    command.unit = book.GetElementsByTagName("unit")[0].InnerText;
-                    command.folderName = book.GetElementsByTagName("folderName")[0].InnerText;
-                    command.pageName = book.GetElementsByTagName("pageName")[0].InnerText;
-                    command.paramType = book.GetElementsByTagName("paramType")[0].InnerText;
+                    command.high = element.GetElementsByTagName("high")[0].InnerText;
+                    command.low = element.GetElementsByTagName("low")[0].InnerText;
+                    command.unit = element.GetElementsByTagName("unit")[0].InnerText;
+                    command.folderName = element.GetElementsByTagName("folderName")[0].InnerText;
+                    command.pageName = element.GetElementsByTagName("pageName")[0].InnerText;
+                    command.paramType = element.GetElementsByTagName("paramType")[0].InnerText;
                     if (command.paramType == "SetOption" || command.paramType == "GetOption" || command.paramType == "GetOptions" || command.paramType == "SetCode" || command.paramType == "GetCode")
                     {
-                        command.Option = new List<string>();
                         // Module files use lowercase "option", while project files use "Option".
                         // GetElementsByTagName is case-sensitive.
-                        command.Option = book.GetElementsByTagName("option")[0].InnerText.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                        command.Option = element.GetElementsByTagName("option")[0].InnerText.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).ToList();
                     }
                     else if (command.paramType == "SetOptions")
                     {
-                        command.Option = new List<string>();
-                        command.Option = book.GetElementsByTagName("option")[0].InnerText.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                        command.Option = element.GetElementsByTagName("option")[0].InnerText.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).ToList();
                     }
                     else
                     {
@@ -484,7 +475,7 @@ namespace TalsaRia
                     
                     // Curve, wave recording and save time are not in module files; they start off
                     // and are set later through the project file.
-                    command.bit = int.Parse(book.GetElementsByTagName("bit")[0].InnerText);
+                    command.bit = int.Parse(element.GetElementsByTagName("bit")[0].InnerText);
 
                     //曲线信息
                     command.curve = false;
@@ -495,10 +486,10 @@ namespace TalsaRia
                     //保存时间
                     command.savetime = 0;
 
-                    command.paramLevel = int.Parse(book.GetElementsByTagName("paramLevel")[0].InnerText);
-                    if (book.GetElementsByTagName("help")[0].InnerText!=null)
+                    command.paramLevel = int.Parse(element.GetElementsByTagName("paramLevel")[0].InnerText);
+                    if (element.GetElementsByTagName("help")[0].InnerText!=null)
                     {
-                        command.help = book.GetElementsByTagName("help")[0].InnerText;
+                        command.help = element.GetElementsByTagName("help")[0].InnerText;
                     }
 
                     commands.Add(command);
@@ -581,13 +572,13 @@ namespace TalsaRia
             {
                 for (int i = 0; i < nodes.Count; i++)
                 {
-                    XmlElement book = (System.Xml.XmlElement)nodes[i];
+                    XmlElement element = (System.Xml.XmlElement)nodes[i];
                     // SendChecked is stored as "1"/"0", and only 1 means checked. Non-numeric text
                     // throws, because this method has no catch.
-                    autoSend.SendChecked = int.Parse(book["SendChecked"].InnerText)==1;
-                    autoSend.SendOrder = book["SendOrder"].InnerText;
-                    autoSend.SendInterval = int.Parse(book["SendInterval"].InnerText);
-                    autoSend.SendMessage = book["SendMessage"].InnerText;
+                    autoSend.SendChecked = int.Parse(element["SendChecked"].InnerText)==1;
+                    autoSend.SendOrder = element["SendOrder"].InnerText;
+                    autoSend.SendInterval = int.Parse(element["SendInterval"].InnerText);
+                    autoSend.SendMessage = element["SendMessage"].InnerText;
                     autoSends.Add(autoSend);
                 }
             }
@@ -736,7 +727,7 @@ namespace TalsaRia
         {
             // One entry is collected for each root child named childroot, holding that child's
             // children. Without a match the list is empty.
-            List<XmlNodeList> xnListLsit = new List<XmlNodeList>();
+            List<XmlNodeList> xnListList = new List<XmlNodeList>();
             XmlNodeList xnList = null;
             try
             {
@@ -751,7 +742,7 @@ namespace TalsaRia
                         if (xnlist[i].Name == childroot)  //找到对应的节点
                         {
                             xnList = xnlist[i].ChildNodes;
-                            xnListLsit.Add(xnList);
+                            xnListList.Add(xnList);
                         }
                     }
                 }
@@ -760,7 +751,7 @@ namespace TalsaRia
             {
                 Console.WriteLine("err:null");
             }
-            return xnListLsit;
+            return xnListList;
         }
 
         /// <summary>
@@ -771,18 +762,18 @@ namespace TalsaRia
         /// <returns></returns>
         public List<System.Xml.XmlNodeList> ReadXMLValue1(string path,string root)
         {
-            List<XmlNodeList> xnListLsit = new List<XmlNodeList>();
+            List<XmlNodeList> xnListList = new List<XmlNodeList>();
             var doc = new XmlDocument();
             doc.Load(path);
             var nodes = doc.SelectNodes($"{root}");
-            foreach(XmlElement book in nodes)
+            foreach(XmlElement element in nodes)
             {
-                string index = book.GetElementsByTagName("index")[0].InnerText;
-                string name = book.GetElementsByTagName("name")[0].InnerText;
-                xnListLsit.Add(book.ChildNodes);
+                string index = element.GetElementsByTagName("index")[0].InnerText;
+                string name = element.GetElementsByTagName("name")[0].InnerText;
+                xnListList.Add(element.ChildNodes);
             }
 
-            return xnListLsit;
+            return xnListList;
         }
 
         /// <summary>
@@ -792,7 +783,7 @@ namespace TalsaRia
         public List<XmlNodeList> ReadXMLValueList(string path)
         {
 
-            List<XmlNodeList> xnListLsit = new List<XmlNodeList>();
+            List<XmlNodeList> xnListList = new List<XmlNodeList>();
             XmlNodeList xnList = null;
             try
             {
@@ -805,7 +796,7 @@ namespace TalsaRia
                     for (int i = 0; i < xnlist.Count; i++)  //遍历所有子节点
                     {
                         xnList = xnlist[i].ChildNodes;
-                        xnListLsit.Add(xnList);
+                        xnListList.Add(xnList);
                     }
                 }
             }
@@ -813,7 +804,7 @@ namespace TalsaRia
             {
                 Console.WriteLine("err:null");
             }
-            return xnListLsit;
+            return xnListList;
         }
 
         /// <summary>
@@ -957,12 +948,12 @@ namespace TalsaRia
             {
                 Key.Clear();
             }
-            // The output goes to the startup folder as "en" + name + ".xml". fileDcryption reads
+            // The output goes to the startup folder as "en" + name + ".xml". fileDecryption reads
             // the same naming.
             doc.Save(Application.StartupPath + @"\" + "en"+name+".xml");  //保存文件
         }
 
-        public void fileDcryption(string presentuser)
+        public void fileDecryption(string presentuser)
         {
             //加密算法必须为SymmetricAlgorithm对象
             RijndaelManaged Key = new RijndaelManaged();  //构造一个密钥

@@ -36,7 +36,7 @@ namespace Tests
         public void ProjectRoundTrips()
         {
             Project project = new Project { name = "P", mainctrcard = true, module = new List<Module> { new Module {
-                type = "PFAB", vision = "M1", Remark = "驱动", addr = "0x02", LDmodule = true, LDindex = "3", LDcondition = false, LDtimetap = 5, connecterr = true,
+                type = "PFAB", model = "M1", Remark = "驱动", addr = "0x02", LDmodule = true, LDindex = "3", LDcondition = false, LDtimetap = 5, connecterr = true,
                 commands = new List<Command> {
                     Com("7", "GetOption", "模式", "5", new List<string> { "内", "外" }, new List<double> { 0.1, 10 }),
                     Com("8", "SaveNum", "次数", "42", new List<string> { "x" }, new List<double> { 1 }),
@@ -50,7 +50,7 @@ namespace Tests
             Project back = xml.ReadProjectXML(path);
             Assert.Equal(("P", true), (back.name, back.mainctrcard));
             Module m = back.module.Single();
-            Assert.Equal(("PFAB", "M1", "驱动", "0x02", true, "3", false, 5, true, false), (m.type, m.vision, m.Remark, m.addr, m.LDmodule, m.LDindex, m.LDcondition, m.LDtimetap, m.connecterr, m.connectstate));
+            Assert.Equal(("PFAB", "M1", "驱动", "0x02", true, "3", false, 5, true, false), (m.type, m.model, m.Remark, m.addr, m.LDmodule, m.LDindex, m.LDcondition, m.LDtimetap, m.connecterr, m.connectstate));
             Command[] c = m.commands.ToArray();
             Assert.Equal(new[] { "007", "008", "009" }, c.Select(x => x.index));
             Assert.Equal(new[] { "驱动" }, c.Select(x => x.Moduleremark).Distinct());
@@ -67,7 +67,7 @@ namespace Tests
         [Fact]
         public void ProjectErrorsGiveFalseOrAnEmptyProject()
         {
-            Project bad = new Project { name = "P", module = new List<Module> { new Module { type = "T", vision = "M", Remark = "R", addr = "0x01", LDindex = "0",
+            Project bad = new Project { name = "P", module = new List<Module> { new Module { type = "T", model = "M", Remark = "R", addr = "0x01", LDindex = "0",
                 commands = new List<Command> { Com("1", "GetNum", "x", null, null, null) } } } };
             Assert.False(xml.WriteProjectXML(File("bad.xml"), bad));
             Assert.False(System.IO.File.Exists(File("bad.xml")));
@@ -83,7 +83,7 @@ namespace Tests
                 + "<muli>{0}</muli><high>1</high><low>0</low><unit>V</unit><folderName>f</folderName><pageName>p</pageName><paramType>{1}</paramType>"
                 + "<option>a,b</option><bit>0</bit><paramLevel>1</paramLevel><help>h</help></command>";
             File("M1.xml", "<module><commands>" + string.Format(command, "0.1", "GetOption") + string.Format(command, "0.1,10", "GetNum") + "</commands></module>");
-            Module module = new Module { type = "MCB", vision = "M1", Remark = "R", addr = "0x09" };
+            Module module = new Module { type = "MCB", model = "M1", Remark = "R", addr = "0x09" };
             Command[] mcb = xml.ReadModuleXML(dir, module).ToArray();
             Assert.Equal(new[] { "000", "001" }, mcb.Select(c => c.index));
             Assert.Equal(new[] { "0x05", "0x05" }, mcb.Select(c => c.addr));
@@ -97,9 +97,9 @@ namespace Tests
             Command[] framed = xml.ReadModuleXML(dir, module).ToArray();
             Assert.Equal(new[] { "0x09", "0x09" }, framed.Select(c => c.addr));
             Assert.Equal(new[] { 3, 3 }, framed.Select(c => c.frameNum));
-            Assert.Empty(xml.ReadModuleXML(dir, new Module { vision = "none" }));
+            Assert.Empty(xml.ReadModuleXML(dir, new Module { model = "none" }));
             File("E.xml", "<module><commands/></module>");
-            Assert.Empty(xml.ReadModuleXML(dir, new Module { vision = "E" }));
+            Assert.Empty(xml.ReadModuleXML(dir, new Module { model = "E" }));
         }
 
         [Fact]
@@ -162,7 +162,7 @@ namespace Tests
                 Assert.Contains("EncryptedData", text);
                 Assert.DoesNotContain("0x05", text);
                 Assert.Contains("<addr>0x06</addr>", text);
-                xml.fileDcryption(name);
+                xml.fileDecryption(name);
                 Assert.Equal("<m><addr>0x05</addr><addr>0x06</addr></m>", System.IO.File.ReadAllText(decrypted));
             }
             finally
