@@ -64,13 +64,13 @@ namespace TalsaRia
             if (fsLen < 4)
                 result = size + "byte";
             else if (fsLen < 7)
-                result = Convert.ToDouble(Math.Round((size / 1024.0), 2)) + "KB";
+                result = Math.Round((size / 1024.0), 2) + "KB";
             else if (fsLen < 10)
-                result = Convert.ToDouble(Math.Round((size / 1024.0 / 1024.0), 2)) + "MB";
+                result = Math.Round((size / 1024.0 / 1024.0), 2) + "MB";
             else if (fsLen < 13)
-                result = Convert.ToDouble(Math.Round((size / 1024.0 / 1024.0 / 1024.0), 2)) + "GB";
+                result = Math.Round((size / 1024.0 / 1024.0 / 1024.0), 2) + "GB";
             else
-                result = Convert.ToDouble(Math.Round((size / 1024.0 / 1024.0 / 1024.0 / 1024.0), 2)) + "TB";
+                result = Math.Round((size / 1024.0 / 1024.0 / 1024.0 / 1024.0), 2) + "TB";
             return result;
         }
 
@@ -85,7 +85,7 @@ namespace TalsaRia
             if (size > 0)
             {
                 // Zero and negative sizes return 0 rather than a negative value.
-                result = Convert.ToDouble(Math.Round((size / 1024.0), 2));
+                result = Math.Round((size / 1024.0), 2);
             }
 
             return result;
@@ -101,7 +101,7 @@ namespace TalsaRia
             double result = 0;
             if (size > 0)
             {
-                result = Convert.ToDouble(Math.Round((size / 1024.0 / 1024.0), 2));
+                result = Math.Round((size / 1024.0 / 1024.0), 2);
             }
 
             return result;
@@ -117,7 +117,7 @@ namespace TalsaRia
             double result = 0;
             if (size > 0)
             {
-                result = Convert.ToDouble(Math.Round((size / 1024.0 / 1024.0 / 1024.0), 2));
+                result = Math.Round((size / 1024.0 / 1024.0 / 1024.0), 2);
             }
 
             return result;

@@ -39,7 +39,7 @@ namespace TalsaRia
         //模块配置文件
         private string modulePath = string.Format(@"{0}//System//Module", Environment.CurrentDirectory);
         //子窗体实例
-        private List<FormShow> chirldfms = new List<FormShow>();
+        private List<FormShow> childfms = new List<FormShow>();
         //项目实例
         private Project project = new Project();
         #endregion
@@ -54,11 +54,11 @@ namespace TalsaRia
             {
                 LoadProject($"{Environment.CurrentDirectory}//{system.projectname}//{system.projectname}.xml");
             }
-            ChirldCurve();
+            ChildCurve();
         }
         //子窗体
         public FormCurve fmcurve;
-        private void ChirldCurve()
+        private void ChildCurve()
         {
             fmcurve = new FormCurve(this);
             //在mdi容器中的应用的为.mdicontainer,普通窗口触发到下面的判断时同样会创建新的子窗口
@@ -76,7 +76,7 @@ namespace TalsaRia
             fmcurve.Show();
         }
         //添加子窗体
-        private void ChirldAdd(Module module)
+        private void ChildAdd(Module module)
         {
             FormShow fm = new FormShow(module, this);
             //在mdi容器中的应用的为.mdicontainer,普通窗口触发到下面的判断时同样会创建新的子窗口
@@ -86,7 +86,7 @@ namespace TalsaRia
             fm.FormBorderStyle = FormBorderStyle.None;
             //窗体填充父容器
             fm.Dock = DockStyle.Fill;
-            chirldfms.Add(fm);
+            childfms.Add(fm);
             //新显示的子窗体添加到子窗体list中      
             // Mono creates no handle when a parentless child form is shown, so the form is shown
             // on the page and taken off again; its own binding context keeps the grid bound.
@@ -96,12 +96,12 @@ namespace TalsaRia
             tabPage1.Controls.Remove(fm);
             // Assignment, not +=, leaves only the newest child subscribed. It is then raised once
             // with true.
-            DataVisible_Event = chirldfms[chirldfms.Count - 1].DataVisible;
+            DataVisible_Event = childfms[childfms.Count - 1].DataVisible;
             DataVisible_Event(true);
         }
 
         //显示子窗口
-        private void ChirldfmShow(int index)
+        private void ChildfmShow(int index)
         {
             // -1 clears the page and shows the two range labels. Any other index hides them and
             // shows that child.
@@ -128,8 +128,8 @@ namespace TalsaRia
                     }
                     tabPage1.Controls.Remove(ctr);
                 }
-                chirldfms[index].Show();
-                tabPage1.Controls.Add(chirldfms[index]);
+                childfms[index].Show();
+                tabPage1.Controls.Add(childfms[index]);
             }
         }
         //刷新当前时间
@@ -236,27 +236,27 @@ namespace TalsaRia
             {
                 for (int i = 0; i < project.module.Count; i++)
                 {
-                    ChirldAdd(project.module[i]);
+                    ChildAdd(project.module[i]);
                     moduleNameTab1.Newmodule = project.module[i];
                     moduleNameTab1.AddTabPage(moduleNameTab1.Newmodule);
                 }
-                ChirldfmShow(0);
+                ChildfmShow(0);
             }
-            // The curve list is rebuilt from each command's curve flag. chirldfms[i] lines up with
-            // project.module[i] because CloseProject empties chirldfms before a load.
+            // The curve list is rebuilt from each command's curve flag. childfms[i] lines up with
+            // project.module[i] because CloseProject empties childfms before a load.
             CurveCom = new List<SaveData>();
             for (int i = 0; i < project.module.Count; i++)
             {
                 for (int j = 0; j < project.module[i].commands.Count; j++)
                 {
-                    if (chirldfms[i].Module.commands[j].curve)
+                    if (childfms[i].Module.commands[j].curve)
                     {
-                        CurveCom_change(chirldfms[i].Module, chirldfms[i].Module.commands[j], chirldfms[i].Module.commands[j].curve);
+                        CurveCom_change(childfms[i].Module, childfms[i].Module.commands[j], childfms[i].Module.commands[j].curve);
                     }
                 }
             }
             // The curve form is recreated so it picks up the rebuilt CurveCom.
-            ChirldCurve();
+            ChildCurve();
         }
         //关闭项目
         private void CloseProject()
@@ -269,9 +269,9 @@ namespace TalsaRia
             //实体
             project = new Project();
             //控件  
-            chirldfms = new List<FormShow>();
+            childfms = new List<FormShow>();
             //参数显示
-            ChirldfmShow(-1);
+            ChildfmShow(-1);
             //测试项
             SaveDataCom = new List<SaveData>();
             CurveCom = new List<SaveData>();
@@ -280,7 +280,7 @@ namespace TalsaRia
         #region 模块参数
         private void moduleNameTab1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ChirldfmShow(moduleNameTab1.SelectIndex);
+            ChildfmShow(moduleNameTab1.SelectIndex);
         }
         #endregion
         #region 日志管理
@@ -299,8 +299,8 @@ namespace TalsaRia
                 
                 // The fixed date prefix makes only the time of day count. Both ends are inclusive:
                 // equal times are kept.
-                DateTime t1 = Convert.ToDateTime("2023/1/1 " + textBox4.Text.ToString());
-                DateTime t2 = Convert.ToDateTime("2023/1/1 " + textBox5.Text.ToString());
+                DateTime t1 = Convert.ToDateTime("2023/1/1 " + textBox4.Text);
+                DateTime t2 = Convert.ToDateTime("2023/1/1 " + textBox5.Text);
                 while (str != null)
                 {
                     str = sr.ReadLine();
@@ -315,7 +315,6 @@ namespace TalsaRia
                     // the log being in time order.
                     if (DateTime.Compare(time, t2) > 0) break;
                     string sendstr = "";
-                    sendstr = sendstr + str.Substring(0, t) + ",";
                     str = str.Remove(0, t);
                     //去除最后一位的 \ r
                     str = str.Remove(str.Count() - 1, 1);
@@ -330,7 +329,7 @@ namespace TalsaRia
 
                     for (int a = 0; a < SaveDataCom.Count; a++) {
                         // The address text, e.g. "0x12" cut to "12", must start at char 6. After
-                        // the cut at 295 the line begins "AA 55 ", so char 6 is the third byte,
+                        // the cut above the line begins "AA 55 ", so char 6 is the third byte,
                         // data[2].
                         if (str.IndexOf(SaveDataCom[a].com.addr.Remove(0,2)) == 6)
                         {
@@ -357,7 +356,7 @@ namespace TalsaRia
             catch (Exception ex)
             {
                 sr?.Close();
-                string mess = ex.Message.ToString();
+                string mess = ex.Message;
                 CreateLogTxt($"提示：{mess}", "order");
             }
         }
@@ -374,8 +373,8 @@ namespace TalsaRia
                 byte[] data = new byte[50];
 
 
-                DateTime t1 = Convert.ToDateTime("2023/1/1 " + textBox4.Text.ToString());
-                DateTime t2 = Convert.ToDateTime("2023/1/1 " + textBox5.Text.ToString());
+                DateTime t1 = Convert.ToDateTime("2023/1/1 " + textBox4.Text);
+                DateTime t2 = Convert.ToDateTime("2023/1/1 " + textBox5.Text);
                 while (str != null)
                 {
                     str = sr.ReadLine();
@@ -386,7 +385,6 @@ namespace TalsaRia
                     if (DateTime.Compare(time, t1) < 0) continue;
                     if (DateTime.Compare(time, t2) > 0) break;
                     string sendstr = "";
-                    sendstr = sendstr + str.Substring(0, t) + ",";
                     str = str.Remove(0, t);
                     //去除最后一位的 \ r
                     str = str.Remove(str.Count() - 1, 1);
@@ -419,7 +417,7 @@ namespace TalsaRia
             catch (Exception ex)
             {
                 sr?.Close();
-                string mess = ex.Message.ToString();
+                string mess = ex.Message;
                 CreateLogTxt($"提示：{mess}", "order");
             }
         }
@@ -469,11 +467,11 @@ namespace TalsaRia
                     {
                         for (int i = 0; i < project.module[j].commands.Count; i++)
                         {
-                            if (chirldfms[j].Module.commands[i].savedata)
+                            if (childfms[j].Module.commands[i].savedata)
                             {
                                 SaveData sd = new SaveData();
                                 sd.type = project.module[j].type;
-                                sd.com = chirldfms[j].Module.commands[i];
+                                sd.com = childfms[j].Module.commands[i];
                                 sd.firstsave = true;
                                 // The key has the form Remark@addr plus Comremark, e.g.
                                 // "A@0x01Temp". CurveCom_change matches removals on this same
@@ -498,7 +496,7 @@ namespace TalsaRia
                 }
                 catch (Exception ex)
                 {
-                    string mess = ex.Message.ToString();
+                    string mess = ex.Message;
                     CreateLogTxt($"操作：{mess}", "order");
                 }
                 #endregion
@@ -584,7 +582,7 @@ namespace TalsaRia
                 }
                 catch (Exception ex)
                 {
-                    string mess = ex.Message.ToString();
+                    string mess = ex.Message;
                 }
                 #endregion
             }));
@@ -597,7 +595,7 @@ namespace TalsaRia
             {
                 // CSV files go in the folder of the chosen raw log. This also sets the folder that
                 // 打开数据文件夹 opens.
-                savefilePath = $@"{filePathWithoutName}";
+                savefilePath = filePathWithoutName;
                 //判断文件路径否存在，不存在就创建
                 if (!Directory.Exists(savefilePath))
                 {
@@ -626,7 +624,7 @@ namespace TalsaRia
                 StreamWriter sw = new StreamWriter(savefileroad, true, System.Text.Encoding.UTF8);
                 if (newFile)
                 {
-                    ss = $"{"Time"},{name}";
+                    ss = $"Time,{name}";
                     sw.WriteLine(ss);
                 }
                 // Rows hold only the time of day, to a ten-thousandth of a second.

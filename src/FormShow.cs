@@ -80,9 +80,7 @@ namespace TalsaRia
                 // 按键参数的添加
                 foreach (Command command in btnCommands)
                 {
-                    // The assignment yields the text string, so the Add(string) overload creates
-                    // the button item.
-                    object btn = toolStrip1.Items.Add(new ToolStripButton().Text = command.Comremark);
+                    toolStrip1.Items.Add(command.Comremark);
                     toolStrip1.Items[toolStrip1.Items.Count - 1].Visible = command.paramLevel > 0;
                     // Each button command adds a button then a separator, so button i sits at
                     // index i*2 and its separator at i*2+1; DataVisible relies on this layout.

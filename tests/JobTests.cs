@@ -15,7 +15,7 @@ namespace Tests
     /// <summary>The menu, tab, tree and grid jobs, run through FormMain and FormShow.</summary>
     public class JobTests
     {
-        private static List<FormShow> Children(FormMain fm) => Ui.Get<List<FormShow>>(fm, "chirldfms");
+        private static List<FormShow> Children(FormMain fm) => Ui.Get<List<FormShow>>(fm, "childfms");
 
         private static FormShow Shown(FormMain fm) => Ui.Get<TabPage>(fm, "tabPage1").Controls.OfType<FormShow>().Single();
 

@@ -14,7 +14,7 @@ namespace Tests
             using (new WorkFolder("Demo"))
             {
                 FormMain fm = Ui.StartMain();
-                List<FormShow> children = Ui.Get<List<FormShow>>(fm, "chirldfms");
+                List<FormShow> children = Ui.Get<List<FormShow>>(fm, "childfms");
                 Assert.Equal(new[] { "温控", "驱动" }, children.Select(c => c.Module.Remark));
                 TabControl tabs = Ui.Get<TabControl>(Ui.Get<ModuleNameTab>(fm, "moduleNameTab1"), "tabControl1");
                 Assert.Equal(new[] { "温控", "驱动" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
